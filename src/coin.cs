@@ -1,0 +1,42 @@
+using UnityEngine;
+using TMPro;
+public class coin : MonoBehaviour
+{
+    public AudioSource sound;
+    public TextMeshProUGUI sc;
+    public static int sc1;
+    // Start is called before the first frame update
+    void Start()
+    {
+        // Starts in the van's current lane at a random distance, 50 to 199 units ahead.
+        transform.position = new Vector3(GameObject.Find("Surfer Van").transform.position.x,transform.position.y,Random.Range(50,200));
+        // Every coin resets the shared score on start, so the count begins at zero each run.
+        sc1=0;
+    }
+    // Update is called once per frame
+    void Update()
+    {
+        transform.Rotate(transform.rotation.x-2,0, 0);
+        // Same 2-units-per-frame scroll as the scenery and obstacles.
+        transform.position = new Vector3(transform.position.x,transform.position.y,transform.position.z-2);
+        if(transform.position.z<-5){
+            transform.Rotate(0, 0, 0, Space.World);
+            // A coin missed past z -5 respawns ahead in the van's lane.
+            transform.position = new Vector3(GameObject.Find("Surfer Van").transform.position.x , transform.position.y, Random.Range(50, 200));
+        }
+
+    }
+    private void OnTriggerEnter(Collider abc) {
+        if(abc.name=="Surfer Van"){
+            // sc1 is static so the final score screen can still read it after the scene changes.
+            sc1+=1;             
+            sound.PlayOneShot(sound.clip,1);
+            sc.text=sc1.ToString();
+           
+           
+        }
+        // Respawns on any trigger contact, not only the van's, so a coin never sits overlapping
+        // another collider.
+        transform.position = new Vector3(GameObject.Find("Surfer Van").transform.position.x , transform.position.y, Random.Range(50, 200));
+    }
+}
