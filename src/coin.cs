@@ -16,7 +16,7 @@ public class coin : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        transform.Rotate(transform.rotation.x-2,0, 0);
+        transform.Rotate(-2,0, 0);
         // Same 2-units-per-frame scroll as the scenery and obstacles.
         transform.position = new Vector3(transform.position.x,transform.position.y,transform.position.z-2);
         if(transform.position.z<-5){

@@ -14,15 +14,12 @@ public struct Vector3
     public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
 }
 
-public struct Quaternion { public float x; }
-
 public enum Space { World, Self }
 
 public class Transform
 {
     public Vector3 position;
     Turn turned = Turn.Identity;
-    public Quaternion rotation => new() { x = turned.X };
     public void Rotate(float x, float y, float z, Space relativeTo = Space.Self)
     {
         var turn = Turn.CreateFromYawPitchRoll(y * MathF.PI / 180, x * MathF.PI / 180, z * MathF.PI / 180);
