@@ -26,8 +26,8 @@ public class coin : MonoBehaviour
         }
 
     }
-    private void OnTriggerEnter(Collider abc) {
-        if(abc.name=="Surfer Van"){
+    private void OnTriggerEnter(Collider other) {
+        if(other.name=="Surfer Van"){
             // sc1 is static so the final score screen can still read it after the scene changes.
             sc1+=1;             
             sound.PlayOneShot(sound.clip,1);

@@ -6,9 +6,9 @@ public class movement : MonoBehaviour
     public float y;
     public float z;
     public AudioSource bgmusic;
-    private void OnTriggerEnter(Collider cl)
+    private void OnTriggerEnter(Collider other)
     {
-        if(cl.tag=="obstacle")
+        if(other.tag=="obstacle")
         {
             // Any contact with an object tagged "obstacle" ends the run at once.
             SceneManager.LoadScene("end");
