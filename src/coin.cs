@@ -4,14 +4,14 @@ public class coin : MonoBehaviour
 {
     public AudioSource sound;
     public TextMeshProUGUI sc;
-    public static int sc1;
+    public static int score;
     // Start is called before the first frame update
     void Start()
     {
         // Starts in the van's current lane at a random distance, 50 to 199 units ahead.
         transform.position = new Vector3(GameObject.Find("Surfer Van").transform.position.x,transform.position.y,Random.Range(50,200));
         // Every coin resets the shared score on start, so the count begins at zero each run.
-        sc1=0;
+        score=0;
     }
     // Update is called once per frame
     void Update()
@@ -28,10 +28,10 @@ public class coin : MonoBehaviour
     }
     private void OnTriggerEnter(Collider other) {
         if(other.name=="Surfer Van"){
-            // sc1 is static so the final score screen can still read it after the scene changes.
-            sc1+=1;             
+            // score is static so the final score screen can still read it after the scene changes.
+            score+=1;             
             sound.PlayOneShot(sound.clip,1);
-            sc.text=sc1.ToString();
+            sc.text=score.ToString();
            
            
         }

@@ -6,7 +6,7 @@ public class text : MonoBehaviour
     // Start is called before the first frame update
     void Start() {
         // Reads the static score left over from the last run.
-        sc.text=coin.sc1.ToString();
+        sc.text=coin.score.ToString();
     }
 
     // Update is called once per frame

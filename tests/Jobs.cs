@@ -75,9 +75,9 @@ public class Jobs
     [Fact]
     public void CoinsStartAheadAndTheVanCollectsThem()
     {
-        coin.sc1 = 5;
+        coin.score = 5;
         var touched = (coin)Load("SurferVan", "coin").parts[1];
-        Assert.Equal(0, coin.sc1);
+        Assert.Equal(0, coin.score);
         Assert.InRange(touched.transform.position.z, 48, 197);
         Frame("d");
         touched.transform.position = new(7, 0, 0);
