@@ -15,7 +15,7 @@ public class movement : MonoBehaviour
         }
         
     }
-    // Start() : called before the first frame update
+    // Start is called before the first frame update
     void Start()
     {
         // Starts in the middle lane; lanes are 7 apart, at x -7, 0 and 7.
