@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using Turn = System.Numerics.Quaternion;
 
 namespace UnityEngine;
 
@@ -19,12 +18,8 @@ public enum Space { World, Self }
 public class Transform
 {
     public Vector3 position;
-    Turn turned = Turn.Identity;
-    public void Rotate(float x, float y, float z, Space relativeTo = Space.Self)
-    {
-        var turn = Turn.CreateFromYawPitchRoll(y * MathF.PI / 180, x * MathF.PI / 180, z * MathF.PI / 180);
-        turned = relativeTo == Space.World ? turn * turned : turned * turn;
-    }
+    // Turning only shows on screen, and no renderer stands in here.
+    public void Rotate(float x, float y, float z, Space relativeTo = Space.Self) { }
 }
 
 public class Component
